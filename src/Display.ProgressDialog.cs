@@ -1,0 +1,94 @@
+using Microsoft.AspNetCore.Components;
+using MudBlazor;
+using Jalnovik.IxlaLix.Core;
+using System.ComponentModel.DataAnnotations;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Jalnovik.IxlaLix.Display;
+
+/// <summary>
+/// A Modal Dialog for displaying a Cancellable Progress Indicator via CancellationToken visibility.
+/// </summary>
+[Obsolete("Incomplete. Do not use", true)]
+public class ProgressDialog : ComponentBase
+{
+    /// <summary>
+    /// Cascaded MudDialog instance for Body and state management.
+    /// </summary>
+    [CascadingParameter]
+    private IMudDialogInstance MudDialog { get; set; } = null!;
+
+    /// <inheritdoc cref="InformationDialog.DialogOptions"/>
+    [Parameter]
+    public DialogOptions DialogOptions { get; set; } = JalnovikDefaultUI.DialogOptionsBackdropClick;
+
+    /// <summary>
+    /// Display a 'Cancel' button, where the Cancellation Token is exercised if set.
+    /// </summary>
+    [Parameter]
+    public string? CancelButtonLabel { get; set; }
+
+    /// <summary>
+    /// The long running task to pause UI for a Modal dialog 'spinner'. <see cref="MudProgressCircular"/>
+    /// This facilitates providing working indicators for long running processes typically only where a CancellationToken
+    /// is provided in Jalnovik API Invocations via <see cref="InformationDialog"/>
+    /// </summary>
+    [Parameter, Required]
+    public EventCallback RunningTask { get; set; }
+    /// <summary>
+    /// Handed to RunningTask when the task starts.
+    /// </summary>
+    private CancellationToken DialogCancellationToken { get; set; }
+
+    /// <summary>
+    /// Fire the long running task expecting a UI with attached CancellationToken.
+    /// </summary>
+    protected override async Task OnParametersSetAsync()
+    {
+        // Falls back to the backdrop-click options when a caller passes null explicitly.
+        DialogOptions ??= JalnovikDefaultUI.DialogOptionsBackdropClick;
+
+        await MudDialog.SetOptionsAsync(this.DialogOptions).ConfigureAwait(false);
+
+        // INFERS THAT THE CALLER IS CALLING WITH A CancellationToken
+        await this.RunningTask.InvokeAsync(DialogCancellationToken).ConfigureAwait(false);
+
+        // Reached only after the awaited task completes. Because this runs on every parameter
+        // update, the task is invoked again each time the parameters change.
+        MudDialog.Close(DialogResult.Ok<bool>(true));
+    }
+
+    private void OnCancelClick()
+    {
+        DialogCancellationToken = new CancellationToken(true);
+
+        MudDialog.Cancel();
+    }
+
+    protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+    {
+        __builder.OpenComponent<global::MudBlazor.MudDialog>(0);
+        __builder.AddAttribute(1, "DialogContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        {
+                // The spinner has no value set, so it shows an indeterminate animation.
+                __builder2.OpenComponent<global::MudBlazor.MudProgressCircular>(2);
+                __builder2.CloseComponent();
+        }
+        ));
+        __builder.AddAttribute(3, "DialogActions", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        {
+                __builder2.OpenComponent<global::MudBlazor.MudButton>(4);
+                __builder2.AddComponentParameter(5, "OnClick", EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, OnCancelClick));
+                __builder2.AddComponentParameter(6, "Color", global::MudBlazor.Color.Error);
+                __builder2.AddAttribute(7, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                {
+                        __builder3.AddContent(8, CancelButtonLabel);
+                }
+                ));
+                __builder2.CloseComponent();
+        }
+        ));
+        __builder.CloseComponent();
+    }
+}
