@@ -271,6 +271,7 @@ namespace Jalnovik.IxlaLix.Display
 				{ nameof(AnnouncementDialog.ContentType), contentType },
 				{ nameof(AnnouncementDialog.RememberChecked), rememberChecked },
 				{ nameof(AnnouncementDialog.HeaderFooterFixed), headerFooterFixed },
+				{ nameof(AnnouncementDialog.CloseButton), true },
 				{ nameof(AnnouncementDialog.DialogOptions), dialogOptions }
 			});
 		}

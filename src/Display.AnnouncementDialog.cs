@@ -246,7 +246,7 @@ public class AnnouncementDialog : InformationDialog
                             __builder3.CloseComponent();
                             break;
                         case ContentType.Markdown:
-                            __builder3.OpenComponent<IxlaLix.Markdown.MarkdownArticle>(32);
+                            __builder3.OpenComponent<MarkdownArticle>(32);
                             // Markdown receives the raw Body string and does its own formatting.
                             __builder3.AddComponentParameter(33, "Content", Body);
                             __builder3.AddComponentParameter(34, "Class", "ma-6");

@@ -65,9 +65,9 @@ public class WebShareDialog : InformationDialog
             NoHeader = false
         };
 
-        // Keeps a title the caller set and falls back to the localized default only when Title is
-        // null; an empty string counts as set and is kept.
-        Title = Title ?? WebShareLocalizer[WebShareDialogResource.WebShare_DialogTitle];
+        // Keeps a title the caller set and falls back to the localized default when Title is null
+        // or empty.
+        Title = string.IsNullOrEmpty(Title) ? WebShareLocalizer[WebShareDialogResource.WebShare_DialogTitle] : Title;
     }
 
     /// <summary>
