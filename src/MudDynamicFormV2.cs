@@ -22,6 +22,18 @@ namespace Jalnovik.IxlaLix.Inputs.DynamicForms
 
 		private static readonly MethodInfo AddFieldMethod = typeof(MudDynamicFormV2<T>).GetMethod(nameof(AddField), BindingFlags.NonPublic | BindingFlags.Instance);
 
+		/// <summary>
+		/// The model's fields, found once per model type: each public read-write property with an
+		/// input, and AddField for the input's value type (DateTime? for MudDatePicker).
+		/// </summary>
+		private static readonly (PropertyInfo Property, Type InputType, MethodInfo AddField)[] Fields = typeof(T)
+			.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+			.Where(property => property.GetMethod?.IsPublic == true && property.SetMethod?.IsPublic == true && property.GetIndexParameters().Length == 0)
+			.Select(property => (Property: property, InputType: InputType(property.PropertyType)))
+			.Where(field => field.InputType != null)
+			.Select(field => (field.Property, field.InputType, AddFieldMethod.MakeGenericMethod(field.InputType == typeof(MudDatePicker) ? typeof(DateTime?) : field.Property.PropertyType)))
+			.ToArray();
+
 		private EditContext editContext;
 
 		/// <summary>
@@ -121,18 +133,11 @@ namespace Jalnovik.IxlaLix.Inputs.DynamicForms
 				form.OpenComponent<DataAnnotationsValidator>(4);
 				form.CloseComponent();
 
-				foreach (var property in typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+				foreach (var field in Fields)
 				{
-					var inputType = InputType(property.PropertyType);
-					if (inputType == null || property.GetMethod?.IsPublic != true || property.SetMethod?.IsPublic != true || property.GetIndexParameters().Length > 0)
-					{
-						continue;
-					}
-
-					var valueType = inputType == typeof(MudDatePicker) ? typeof(DateTime?) : property.PropertyType;
 					// Each field is its own region, so its sequence numbers start afresh.
 					form.OpenRegion(5);
-					AddFieldMethod.MakeGenericMethod(valueType).Invoke(this, [form, property, inputType]);
+					field.AddField.Invoke(this, [form, field.Property, field.InputType]);
 					form.CloseRegion();
 				}
 
