@@ -105,9 +105,9 @@ namespace Jalnovik.IxlaLix.Display
 			}));
 			__builder.AddAttribute(13, "SecondaryActions", (RenderFragment)((__builder2) =>
 			{
-				// Renders the link when either href or label is set, so a label without an href
-				// still appears as a link.
-				if (!string.IsNullOrWhiteSpace(SecondaryLinkHref) || !string.IsNullOrWhiteSpace(SecondaryLinkLabel))
+				// Renders the link only when both href and label are set, so no link is empty or
+				// without text.
+				if (!string.IsNullOrWhiteSpace(SecondaryLinkHref) && !string.IsNullOrWhiteSpace(SecondaryLinkLabel))
 				{
 					__builder2.OpenComponent<MudLink>(14);
 					__builder2.AddComponentParameter(15, "Href", SecondaryLinkHref);

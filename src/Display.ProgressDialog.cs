@@ -37,9 +37,11 @@ public class ProgressDialog : ComponentBase
     [Parameter, Required]
     public EventCallback RunningTask { get; set; }
     /// <summary>
-    /// Handed to RunningTask when the task starts.
+    /// Its token is handed to RunningTask when the task starts; the Cancel button cancels it.
     /// </summary>
-    private CancellationToken DialogCancellationToken { get; set; }
+    private CancellationTokenSource DialogCancellation { get; } = new();
+
+    private bool taskStarted;
 
     /// <summary>
     /// Fire the long running task expecting a UI with attached CancellationToken.
@@ -49,19 +51,23 @@ public class ProgressDialog : ComponentBase
         // Falls back to the backdrop-click options when a caller passes null explicitly.
         DialogOptions ??= JalnovikDefaultUI.DialogOptionsBackdropClick;
 
-        await MudDialog.SetOptionsAsync(this.DialogOptions).ConfigureAwait(false);
+        await MudDialog.SetOptionsAsync(this.DialogOptions);
+
+        // The task starts on the first parameter update only, not again on later ones.
+        if (taskStarted)
+            return;
+        taskStarted = true;
 
         // INFERS THAT THE CALLER IS CALLING WITH A CancellationToken
-        await this.RunningTask.InvokeAsync(DialogCancellationToken).ConfigureAwait(false);
+        await this.RunningTask.InvokeAsync(DialogCancellation.Token);
 
-        // Reached only after the awaited task completes. Because this runs on every parameter
-        // update, the task is invoked again each time the parameters change.
+        // Reached only after the awaited task completes, back on the renderer's dispatcher.
         MudDialog.Close(DialogResult.Ok<bool>(true));
     }
 
     private void OnCancelClick()
     {
-        DialogCancellationToken = new CancellationToken(true);
+        DialogCancellation.Cancel();
 
         MudDialog.Cancel();
     }

@@ -81,7 +81,7 @@ namespace Jalnovik.IxlaLix.Display
         {
             // The caller receives the same Item instance the form edited, before it is replaced
             // below.
-            await OnSubmit.InvokeAsync(Item).ConfigureAwait(false);
+            await OnSubmit.InvokeAsync(Item);
             MudDialog.Close(DialogResult.Ok(true));
             // Swapping in a new T after closing means a reused component starts from an empty
             // model, and any reference the caller kept still points at the submitted object.

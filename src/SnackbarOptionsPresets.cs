@@ -52,19 +52,19 @@ namespace Jalnovik.IxlaLix.Display
 				options.Action = actionLabel;
 				options.OnClick = async snackbar =>
 				{
-					try
+					if (!actionRunning)
 					{
-						if (!actionRunning)
+						actionRunning = true;
+						try
 						{
-							actionRunning = true;
 							await onActionClick.Value.InvokeAsync().ConfigureAwait(false);
 						}
-					}
-					finally
-					{
-						// Reset even when the callback throws, so the button works again after a
-						// failure.
-						actionRunning = false;
+						finally
+						{
+							// Reset even when the callback throws, so the button works again after a
+							// failure. An ignored click leaves the flag alone.
+							actionRunning = false;
+						}
 					}
 				};
 			}

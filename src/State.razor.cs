@@ -146,11 +146,10 @@ public class State : ComponentBase
                 actions.CloseComponent();
             }
         }));
-        // This uses OR, unlike the buttons: a non-blank Href alone renders a link with blank text,
-        // and a label alone renders a link with an empty Href.
+        // Like the buttons, the link needs both a non-blank Href and a non-blank label.
         builder.AddComponentParameter(22, "SecondaryActions", (RenderFragment)(links =>
         {
-            if (!string.IsNullOrWhiteSpace(SupplementaryLinkHref) || !string.IsNullOrWhiteSpace(SupplementaryLinkLabel))
+            if (!string.IsNullOrWhiteSpace(SupplementaryLinkHref) && !string.IsNullOrWhiteSpace(SupplementaryLinkLabel))
             {
                 links.OpenComponent<MudLink>(23);
                 links.AddComponentParameter(24, "Href", SupplementaryLinkHref);

@@ -49,7 +49,7 @@ namespace Jalnovik.IxlaLix.Display
         private async Task OnSuggestClick()
         {
             // Fire the suggest callback first, then close with a success result.
-            await OnSuggestButtonClick.InvokeAsync().ConfigureAwait(false);
+            await OnSuggestButtonClick.InvokeAsync();
             // Close runs only after the callback's task completes; if the callback throws, the
             // dialog stays open and no Ok result is returned.
             MudDialog.Close(DialogResult.Ok(true));

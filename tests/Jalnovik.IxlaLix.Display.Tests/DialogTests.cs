@@ -59,6 +59,45 @@ public class DialogTests : DisplayTestContext
     }
 
     [Fact]
+    public async Task SuggestClosesWhenItsCallbackFinishesAwayFromTheRenderer()
+    {
+        var provider = RenderDialogProvider();
+        var onSuggest = EventCallback.Factory.Create<MouseEventArgs>(this, () => Task.Delay(20));
+        var suggested = await provider.InvokeAsync(() => DialogService.Suggest(onSuggest, "Update", "A new version is out.", "Reload", "Later"));
+
+        provider.FindAll(".mud-dialog-actions button").Single(b => b.TextContent.Trim() == "Reload").Click();
+
+        Assert.Equal(true, (await suggested.Result).Data);
+        provider.WaitForAssertion(() => Assert.Empty(provider.FindAll(".mud-dialog")));
+    }
+
+    [Fact]
+    public async Task ProgressCancelsItsTaskOnCancelAndClosesWhenItsTaskEnds()
+    {
+        // ProgressDialog is obsolete at error level, so it is reached by its type name.
+        var progressDialog = typeof(InformationDialog).Assembly.GetType("Jalnovik.IxlaLix.Display.ProgressDialog");
+        var provider = RenderDialogProvider();
+        var token = CancellationToken.None;
+        var cancelled = await provider.InvokeAsync(() => DialogService.ShowAsync(progressDialog, "", new DialogParameters
+        {
+            { "CancelButtonLabel", "Stop" },
+            { "RunningTask", EventCallback.Factory.Create(this, (object argument) => Task.Delay(Timeout.Infinite, token = (CancellationToken)argument)) }
+        }));
+        provider.FindAll(".mud-dialog-actions button").Single(b => b.TextContent.Trim() == "Stop").Click();
+
+        Assert.True((await cancelled.Result).Canceled);
+        Assert.True(token.IsCancellationRequested);
+
+        var finished = await provider.InvokeAsync(() => DialogService.ShowAsync(progressDialog, "", new DialogParameters
+        {
+            { "RunningTask", EventCallback.Factory.Create(this, (object _) => Task.Delay(20)) }
+        }));
+
+        Assert.Equal(true, (await finished.Result).Data);
+        provider.WaitForAssertion(() => Assert.Empty(provider.FindAll(".mud-dialog")));
+    }
+
+    [Fact]
     public async Task FullScreenDialogPrefersBodyContentAndItsCloseButtonGivesOk()
     {
         var provider = RenderDialogProvider();

@@ -47,6 +47,18 @@ public class DynamicFormTests : DisplayTestContext
     }
 
     [Fact]
+    public async Task SubmitClosesWhenTheCallbackFinishesAwayFromTheRenderer()
+    {
+        var provider = RenderDialogProvider();
+        var dialog = await provider.InvokeAsync(() => DialogService.DynamicForm("Sign up", new Signup { Name = "Ada" }, EventCallback.Factory.Create<Signup>(this, _ => Task.Delay(20))));
+
+        provider.Find("form").Submit();
+
+        Assert.Equal(true, (await dialog.Result).Data);
+        provider.WaitForAssertion(() => Assert.Empty(provider.FindAll(".mud-dialog")));
+    }
+
+    [Fact]
     public async Task EachPropertyGetsAnInputLabelledByItsDisplayName()
     {
         var (provider, _, _) = await OpenAsync();

@@ -47,7 +47,7 @@ public class StateTests : DisplayTestContext
     }
 
     [Fact]
-    public void AStateButtonNeedsBothAHandlerAndALabelWhileTheLinkNeedsEither()
+    public void AStateButtonNeedsAHandlerAndALabelAndTheLinkAnHrefAndALabel()
     {
         var withoutHandler = Render<ApplicationErrorState>(parameters => parameters
             .Add(p => p.PrimaryButtonLabel, "Reload")
@@ -56,8 +56,7 @@ public class StateTests : DisplayTestContext
             .Add(p => p.PrimaryButtonLabel, " ")
             .Add(p => p.OnPrimaryButtonClick, () => { }));
 
-        Assert.Empty(withoutHandler.FindAll("button"));
-        Assert.Equal("Get help", withoutHandler.Find("a").TextContent);
+        Assert.Empty(withoutHandler.FindAll("button, a"));
         Assert.Empty(withoutLabel.FindAll("button, a"));
     }
 
@@ -146,6 +145,7 @@ public class StateTests : DisplayTestContext
             .Add(p => p.PrimaryButtonTwoLabel, "Stop")
             .Add(p => p.OnPrimaryButtonTwoClick, () => clicked.Add("two"))
             .Add(p => p.SupplementaryLinkHref, "/status")
+            .Add(p => p.SupplementaryLinkLabel, "Status")
             .Add(p => p.IsLoading, true));
 
         var buttons = cut.FindAll("button");
