@@ -1,4 +1,6 @@
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using Jalnovik.IxlaLix.Core;
 using System.ComponentModel.DataAnnotations;
@@ -38,47 +40,47 @@ public class ErrorDialog : ComponentBase
         MudDialog.Close(DialogResult.Ok<bool>(true));
     }
 
-    protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
-        __builder.OpenComponent<global::MudBlazor.MudDialog>(0);
-        __builder.AddAttribute(1, "TitleContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.OpenComponent<MudBlazor.MudDialog>(0);
+        __builder.AddAttribute(1, "TitleContent", (RenderFragment)(title =>
         {
-                __builder2.OpenComponent<global::MudBlazor.MudText>(2);
-                __builder2.AddComponentParameter(3, "Class", "mud-typography-h5");
-                __builder2.AddAttribute(4, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                title.OpenComponent<MudText>(2);
+                title.AddComponentParameter(3, "Class", "mud-typography-h5");
+                title.AddAttribute(4, "ChildContent", (RenderFragment)(text =>
                 {
-                        __builder3.OpenElement(5, "strong");
-                        __builder3.AddContent(6, Title);
-                        __builder3.CloseElement();
+                        text.OpenElement(5, "strong");
+                        text.AddContent(6, Title);
+                        text.CloseElement();
                 }
                 ));
-                __builder2.CloseComponent();
+                title.CloseComponent();
         }
         ));
-        __builder.AddAttribute(7, "DialogContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.AddAttribute(7, "DialogContent", (RenderFragment)(content =>
         {
-                __builder2.OpenComponent<global::MudBlazor.MudText>(8);
-                __builder2.AddAttribute(9, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                content.OpenComponent<MudText>(8);
+                content.AddAttribute(9, "ChildContent", (RenderFragment)(text =>
                 {
                         // Body is rendered as HTML markup, not escaped text.
-                        __builder3.AddContent(10, (MarkupString)Body);
+                        text.AddContent(10, (MarkupString)Body);
                 }
                 ));
-                __builder2.CloseComponent();
+                content.CloseComponent();
         }
         ));
-        __builder.AddAttribute(11, "DialogActions", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.AddAttribute(11, "DialogActions", (RenderFragment)(actions =>
         {
-                __builder2.OpenComponent<global::MudBlazor.MudButton>(12);
-                __builder2.AddComponentParameter(13, "OnClick", EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, OnCloseClick));
-                __builder2.AddComponentParameter(14, "Color", global::MudBlazor.Color.Default);
-                __builder2.AddAttribute(15, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                actions.OpenComponent<MudButton>(12);
+                actions.AddComponentParameter(13, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnCloseClick));
+                actions.AddComponentParameter(14, "Color", Color.Default);
+                actions.AddAttribute(15, "ChildContent", (RenderFragment)(label =>
                 {
                         // A null CloseButtonLabel renders a button with no text.
-                        __builder3.AddContent(16, CloseButtonLabel);
+                        label.AddContent(16, CloseButtonLabel);
                 }
                 ));
-                __builder2.CloseComponent();
+                actions.CloseComponent();
         }
         ));
         __builder.CloseComponent();
