@@ -1,4 +1,6 @@
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using Jalnovik.IxlaLix.Core;
 using System.ComponentModel.DataAnnotations;
@@ -72,27 +74,27 @@ public class ProgressDialog : ComponentBase
         MudDialog.Cancel();
     }
 
-    protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
-        __builder.OpenComponent<global::MudBlazor.MudDialog>(0);
-        __builder.AddAttribute(1, "DialogContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.OpenComponent<MudBlazor.MudDialog>(0);
+        __builder.AddAttribute(1, "DialogContent", (RenderFragment)(content =>
         {
                 // The spinner has no value set, so it shows an indeterminate animation.
-                __builder2.OpenComponent<global::MudBlazor.MudProgressCircular>(2);
-                __builder2.CloseComponent();
+                content.OpenComponent<MudProgressCircular>(2);
+                content.CloseComponent();
         }
         ));
-        __builder.AddAttribute(3, "DialogActions", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.AddAttribute(3, "DialogActions", (RenderFragment)(actions =>
         {
-                __builder2.OpenComponent<global::MudBlazor.MudButton>(4);
-                __builder2.AddComponentParameter(5, "OnClick", EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, OnCancelClick));
-                __builder2.AddComponentParameter(6, "Color", global::MudBlazor.Color.Error);
-                __builder2.AddAttribute(7, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                actions.OpenComponent<MudButton>(4);
+                actions.AddComponentParameter(5, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnCancelClick));
+                actions.AddComponentParameter(6, "Color", Color.Error);
+                actions.AddAttribute(7, "ChildContent", (RenderFragment)(label =>
                 {
-                        __builder3.AddContent(8, CancelButtonLabel);
+                        label.AddContent(8, CancelButtonLabel);
                 }
                 ));
-                __builder2.CloseComponent();
+                actions.CloseComponent();
         }
         ));
         __builder.CloseComponent();
