@@ -1,4 +1,6 @@
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using System.ComponentModel.DataAnnotations;
 
@@ -170,141 +172,139 @@ public class AnnouncementDialog : InformationDialog
             NoHeader = NoHeader
         };
     }
-    protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
-    {
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         // pa-0 is just because handling padding locally felt sensible for this.
         __builder.OpenElement(0, "div");
         // Blazor omits an attribute whose value is null, so the wrapper has no id unless Id is
         // set.
         __builder.AddAttribute(1, "id", Id);
-        __builder.OpenComponent<global::MudBlazor.MudDialog>(2);
+        __builder.OpenComponent<MudBlazor.MudDialog>(2);
         __builder.AddComponentParameter(3, "ContentClass", "pa-0");
         // Padding on the actions area is removed only when there is no close button, because the
         // actions area is then empty.
         __builder.AddComponentParameter(4, "ActionsClass", CloseButton ? "" : "pa-0");
-        __builder.AddAttribute(5, "TitleContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.AddAttribute(5, "TitleContent", (RenderFragment)(title =>
         {
-                __builder2.OpenComponent<global::MudBlazor.MudText>(6);
+                title.OpenComponent<MudText>(6);
                 // The title uses h1 semantics for the document outline but is styled at h5 size.
-                __builder2.AddComponentParameter(7, "Typo", MudBlazor.Typo.h1);
-                __builder2.AddComponentParameter(8, "Class", "mud-typography-h5");
-                __builder2.AddAttribute(9, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                title.AddComponentParameter(7, "Typo", Typo.h1);
+                title.AddComponentParameter(8, "Class", "mud-typography-h5");
+                title.AddAttribute(9, "ChildContent", (RenderFragment)(text =>
                 {
-                        __builder3.OpenElement(10, "strong");
-                        __builder3.AddContent(11, Title);
-                        __builder3.CloseElement();
+                        text.OpenElement(10, "strong");
+                        text.AddContent(11, Title);
+                        text.CloseElement();
                 }
                 ));
-                __builder2.CloseComponent();
+                title.CloseComponent();
         }
         ));
-        __builder.AddAttribute(12, "DialogContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.AddAttribute(12, "DialogContent", (RenderFragment)(content =>
         {
-                __builder2.OpenComponent<global::MudBlazor.MudContainer>(13);
-                __builder2.AddComponentParameter(14, "Class", "pa-0");
+                content.OpenComponent<MudContainer>(13);
+                content.AddComponentParameter(14, "Class", "pa-0");
                 // With HeaderFooterFixed, the body is capped at 500px and scrolls, so the title
                 // and actions stay in view.
-                __builder2.AddComponentParameter(15, "Style", HeaderFooterFixed ? "max-height: 500px; overflow-y: scroll" : "");
-                __builder2.AddAttribute(16, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                content.AddComponentParameter(15, "Style", HeaderFooterFixed ? "max-height: 500px; overflow-y: scroll" : "");
+                content.AddAttribute(16, "ChildContent", (RenderFragment)(inner =>
                 {
                     // The image block is rendered only when Image is set. The Uri's string form
                     // becomes the image source.
                     if (Image != null)
                     {
-                        __builder3.OpenComponent<global::MudBlazor.MudStack>(17);
-                        __builder3.AddComponentParameter(18, "Class", ClassImage);
-                        __builder3.AddComponentParameter(19, "AlignItems", (AlignItems?)global::MudBlazor.AlignItems.Center);
-                        __builder3.AddComponentParameter(20, "Justify", (Justify?)global::MudBlazor.Justify.Center);
-                        __builder3.AddAttribute(21, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder4) =>
+                        inner.OpenComponent<MudStack>(17);
+                        inner.AddComponentParameter(18, "Class", ClassImage);
+                        inner.AddComponentParameter(19, "AlignItems", (AlignItems?)AlignItems.Center);
+                        inner.AddComponentParameter(20, "Justify", (Justify?)Justify.Center);
+                        inner.AddAttribute(21, "ChildContent", (RenderFragment)(image =>
                         {
-                            __builder4.OpenComponent<global::MudBlazor.MudImage>(22);
-                            __builder4.AddComponentParameter(23, "Src", Image.ToString());
-                            __builder4.AddComponentParameter(24, "ObjectFit", global::MudBlazor.ObjectFit.Contain);
-                            __builder4.AddComponentParameter(25, "Fluid", true);
-                            __builder4.AddComponentParameter(26, "ObjectPosition", global::MudBlazor.ObjectPosition.Center);
-                            __builder4.CloseComponent();
+                            image.OpenComponent<MudImage>(22);
+                            image.AddComponentParameter(23, "Src", Image.ToString());
+                            image.AddComponentParameter(24, "ObjectFit", ObjectFit.Contain);
+                            image.AddComponentParameter(25, "Fluid", true);
+                            image.AddComponentParameter(26, "ObjectPosition", ObjectPosition.Center);
+                            image.CloseComponent();
                         }
                         ));
-                        __builder3.CloseComponent();
+                        inner.CloseComponent();
                     }
 
                     // Any ContentType other than Text or Markdown renders no body.
                     switch (ContentType)
                     {
                         case ContentType.Text:
-                            __builder3.OpenComponent<global::MudBlazor.MudText>(27);
-                            __builder3.AddComponentParameter(28, "Typo", Typo.body1);
-                            __builder3.AddComponentParameter(29, "Class", "ma-6");
-                            __builder3.AddAttribute(30, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder4) =>
+                            inner.OpenComponent<MudText>(27);
+                            inner.AddComponentParameter(28, "Typo", Typo.body1);
+                            inner.AddComponentParameter(29, "Class", "ma-6");
+                            inner.AddAttribute(30, "ChildContent", (RenderFragment)(text =>
                             {
                                     // Body is rendered as HTML markup rather than escaped text, so
                                     // tags in Body take effect.
-                                    __builder4.AddContent(31, (MarkupString)Body);
+                                    text.AddContent(31, (MarkupString)Body);
                             }
                             ));
-                            __builder3.CloseComponent();
+                            inner.CloseComponent();
                             break;
                         case ContentType.Markdown:
-                            __builder3.OpenComponent<MarkdownArticle>(32);
+                            inner.OpenComponent<MarkdownArticle>(32);
                             // Markdown receives the raw Body string and does its own formatting.
-                            __builder3.AddComponentParameter(33, "Content", Body);
-                            __builder3.AddComponentParameter(34, "Class", "ma-6");
-                            __builder3.CloseComponent();
+                            inner.AddComponentParameter(33, "Content", Body);
+                            inner.AddComponentParameter(34, "Class", "ma-6");
+                            inner.CloseComponent();
                             break;
                     }
-    }
+                }
                 ));
-                __builder2.CloseComponent();
+                content.CloseComponent();
         }
         ));
-        __builder.AddAttribute(35, "DialogActions", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
+        __builder.AddAttribute(35, "DialogActions", (RenderFragment)(actions =>
         {
                 // The checkbox sits inside the close-button block. With CloseButton false, the
                 // remember checkbox is never shown, even if IsDisplayRememberedCheckbox is true.
                 if (CloseButton)
                 {
-                    __builder2.OpenComponent<global::MudBlazor.MudStack>(36);
-                    __builder2.AddComponentParameter(37, "Class", "flex-grow-1");
-                    __builder2.AddComponentParameter(38, "Row", true);
+                    actions.OpenComponent<MudStack>(36);
+                    actions.AddComponentParameter(37, "Class", "flex-grow-1");
+                    actions.AddComponentParameter(38, "Row", true);
                     // SpaceBetween puts the checkbox at the left and the button at the right. With
                     // no checkbox, the button is the only item.
-                    __builder2.AddComponentParameter(39, "Justify", (Justify?)global::MudBlazor.Justify.SpaceBetween);
-                    __builder2.AddAttribute(40, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) =>
+                    actions.AddComponentParameter(39, "Justify", (Justify?)Justify.SpaceBetween);
+                    actions.AddAttribute(40, "ChildContent", (RenderFragment)(stack =>
                     {
                         if (IsDisplayRememberedCheckbox)
                         {
-                            __builder3.OpenComponent<global::MudBlazor.MudCheckBox<bool>>(41);
-                            __builder3.AddComponentParameter(42, "Value", IsRemembered);
-                            __builder3.AddComponentParameter(43, "ValueChanged", EventCallback.Factory.Create<bool>(this, OnRememberChangedAsync));
-                            __builder3.AddAttribute(44, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder4) =>
+                            stack.OpenComponent<MudCheckBox<bool>>(41);
+                            stack.AddComponentParameter(42, "Value", IsRemembered);
+                            stack.AddComponentParameter(43, "ValueChanged", EventCallback.Factory.Create<bool>(this, OnRememberChangedAsync));
+                            stack.AddAttribute(44, "ChildContent", (RenderFragment)(label =>
                             {
-                                    __builder4.AddContent(45, RememberedLabel);
+                                    label.AddContent(45, RememberedLabel);
                             }
                             ));
-                            __builder3.CloseComponent();
+                            stack.CloseComponent();
                         }
 
-                        __builder3.OpenComponent<global::MudBlazor.MudButton>(46);
+                        stack.OpenComponent<MudButton>(46);
                         // The inherited OnCloseClick closes the dialog with Ok(true) whatever the
                         // checkbox state. The remembered state reaches the caller only through
                         // RememberChecked.
-                        __builder3.AddComponentParameter(47, "OnClick", EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, OnCloseClick));
-                        __builder3.AddComponentParameter(48, "Color", global::MudBlazor.Color.Primary);
-                        __builder3.AddAttribute(49, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder4) =>
+                        stack.AddComponentParameter(47, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnCloseClick));
+                        stack.AddComponentParameter(48, "Color", Color.Primary);
+                        stack.AddAttribute(49, "ChildContent", (RenderFragment)(label =>
                         {
-                                __builder4.AddContent(50, CloseButtonLabel);
+                                label.AddContent(50, CloseButtonLabel);
                         }
                         ));
-                        __builder3.CloseComponent();
+                        stack.CloseComponent();
                     }
                     ));
-                    __builder2.CloseComponent();
+                    actions.CloseComponent();
                 }
         }
         ));
         __builder.CloseComponent();
         __builder.CloseElement();
-    }
     }
 }
