@@ -82,59 +82,59 @@ namespace Jalnovik.IxlaLix.Display
 			__builder.AddComponentParameter(1, "Title", Title);
 			__builder.AddComponentParameter(2, "Body", Body);
 			__builder.AddComponentParameter(3, "Image", Image);
-			__builder.AddAttribute(4, "PrimaryActions", (RenderFragment)((__builder2) =>
+			__builder.AddAttribute(4, "PrimaryActions", (RenderFragment)(actions =>
 			{
 				// The primary button needs both a delegate and a non-blank label; either one alone
 				// renders nothing.
 				if (OnPrimaryButtonClick.HasDelegate && !string.IsNullOrWhiteSpace(PrimaryButtonLabel))
 				{
-					__builder2.OpenComponent<MudButton>(5);
+					actions.OpenComponent<MudButton>(5);
 					// Rewraps the callback with this component as receiver, so the handler
 					// triggers a re-render here.
-					__builder2.AddComponentParameter(6, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnPrimaryButtonClick));
-					__builder2.AddComponentParameter(7, "Variant", Variant.Outlined);
-					__builder2.AddComponentParameter(8, "Color", Color.Default);
-					__builder2.AddComponentParameter(9, "Class", "mt-3");
-					__builder2.AddComponentParameter(10, "StartIcon", PrimaryButtonIcon);
-					__builder2.AddAttribute(11, "ChildContent", (RenderFragment)((__builder3) =>
+					actions.AddComponentParameter(6, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, OnPrimaryButtonClick));
+					actions.AddComponentParameter(7, "Variant", Variant.Outlined);
+					actions.AddComponentParameter(8, "Color", Color.Default);
+					actions.AddComponentParameter(9, "Class", "mt-3");
+					actions.AddComponentParameter(10, "StartIcon", PrimaryButtonIcon);
+					actions.AddAttribute(11, "ChildContent", (RenderFragment)(content =>
 					{
-						__builder3.AddContent(12, PrimaryButtonLabel);
+						content.AddContent(12, PrimaryButtonLabel);
 					}));
-					__builder2.CloseComponent();
+					actions.CloseComponent();
 				}
 			}));
-			__builder.AddAttribute(13, "SecondaryActions", (RenderFragment)((__builder2) =>
+			__builder.AddAttribute(13, "SecondaryActions", (RenderFragment)(links =>
 			{
 				// Renders the link only when both href and label are set, so no link is empty or
 				// without text.
 				if (!string.IsNullOrWhiteSpace(SecondaryLinkHref) && !string.IsNullOrWhiteSpace(SecondaryLinkLabel))
 				{
-					__builder2.OpenComponent<MudLink>(14);
-					__builder2.AddComponentParameter(15, "Href", SecondaryLinkHref);
-					__builder2.AddComponentParameter(16, "Typo", Typo.body2);
-					__builder2.AddComponentParameter(17, "Class", "mt-2");
-					__builder2.AddAttribute(18, "ChildContent", (RenderFragment)((__builder3) =>
+					links.OpenComponent<MudLink>(14);
+					links.AddComponentParameter(15, "Href", SecondaryLinkHref);
+					links.AddComponentParameter(16, "Typo", Typo.body2);
+					links.AddComponentParameter(17, "Class", "mt-2");
+					links.AddAttribute(18, "ChildContent", (RenderFragment)(content =>
 					{
-						__builder3.AddContent(19, SecondaryLinkLabel);
+						content.AddContent(19, SecondaryLinkLabel);
 					}));
-					__builder2.CloseComponent();
+					links.CloseComponent();
 				}
 			}));
-			__builder.AddAttribute(20, "FootNote", (RenderFragment)((__builder2) =>
+			__builder.AddAttribute(20, "FootNote", (RenderFragment)(footNote =>
 			{
 				// Diagnostic text is shown only when non-blank and as plain content, not markup.
 				if (!string.IsNullOrWhiteSpace(DiagnosticInfo))
 				{
-					__builder2.OpenComponent<MudText>(21);
-					__builder2.AddComponentParameter(22, "Typo", Typo.button);
-					__builder2.AddComponentParameter(23, "Color", Color.Secondary);
-					__builder2.AddComponentParameter(24, "Align", Align.Center);
-					__builder2.AddComponentParameter(25, "Class", "mt-5");
-					__builder2.AddAttribute(26, "ChildContent", (RenderFragment)((__builder3) =>
+					footNote.OpenComponent<MudText>(21);
+					footNote.AddComponentParameter(22, "Typo", Typo.button);
+					footNote.AddComponentParameter(23, "Color", Color.Secondary);
+					footNote.AddComponentParameter(24, "Align", Align.Center);
+					footNote.AddComponentParameter(25, "Class", "mt-5");
+					footNote.AddAttribute(26, "ChildContent", (RenderFragment)(content =>
 					{
-						__builder3.AddContent(27, DiagnosticInfo);
+						content.AddContent(27, DiagnosticInfo);
 					}));
-					__builder2.CloseComponent();
+					footNote.CloseComponent();
 				}
 			}));
 			__builder.CloseComponent();
