@@ -215,8 +215,8 @@ public class AnnouncementDialog : InformationDialog
                     {
                         inner.OpenComponent<MudStack>(17);
                         inner.AddComponentParameter(18, "Class", ClassImage);
-                        inner.AddComponentParameter(19, "AlignItems", (AlignItems?)AlignItems.Center);
-                        inner.AddComponentParameter(20, "Justify", (Justify?)Justify.Center);
+                        inner.AddComponentParameter(19, "AlignItems", AlignItems.Center);
+                        inner.AddComponentParameter(20, "Justify", Justify.Center);
                         inner.AddAttribute(21, "ChildContent", (RenderFragment)(image =>
                         {
                             image.OpenComponent<MudImage>(22);
@@ -270,7 +270,7 @@ public class AnnouncementDialog : InformationDialog
                     actions.AddComponentParameter(38, "Row", true);
                     // SpaceBetween puts the checkbox at the left and the button at the right. With
                     // no checkbox, the button is the only item.
-                    actions.AddComponentParameter(39, "Justify", (Justify?)Justify.SpaceBetween);
+                    actions.AddComponentParameter(39, "Justify", Justify.SpaceBetween);
                     actions.AddAttribute(40, "ChildContent", (RenderFragment)(stack =>
                     {
                         if (IsDisplayRememberedCheckbox)

@@ -113,9 +113,7 @@ namespace Jalnovik.IxlaLix.Display
                     actions.OpenComponent<MudStack>(19);
                     actions.AddAttribute(20, "Class", "flex-grow-1");
                     actions.AddAttribute(21, "Row", true);
-                    // The cast to the nullable Justify matches the component parameter's type; a
-                    // plain enum value would not bind.
-                    actions.AddAttribute(22, "Justify", (Justify?)Justify.FlexEnd);
+                    actions.AddAttribute(22, "Justify", Justify.FlexEnd);
                     actions.AddAttribute(23, "ChildContent", (RenderFragment)(stack =>
                     {
                         stack.OpenComponent<MudButton>(24);

@@ -143,7 +143,7 @@ namespace Jalnovik.IxlaLix.Inputs.DynamicForms
 
 				form.OpenComponent<MudStack>(6);
 				form.AddComponentParameter(7, "Row", true);
-				form.AddComponentParameter(8, "Justify", (Justify?)Justify.FlexEnd);
+				form.AddComponentParameter(8, "Justify", Justify.FlexEnd);
 				form.AddComponentParameter(9, "Class", "mt-4");
 				form.AddComponentParameter(10, "ChildContent", (RenderFragment)(actions =>
 				{

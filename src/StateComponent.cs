@@ -64,7 +64,7 @@ public class StateComponent : ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<MudStack>(0);
-        builder.AddComponentParameter(1, "AlignItems", (AlignItems?)AlignItems.Center);
+        builder.AddComponentParameter(1, "AlignItems", AlignItems.Center);
         builder.AddComponentParameter(2, "Class", "pa-6");
         builder.AddComponentParameter(3, "ChildContent", (RenderFragment)(content =>
         {

@@ -178,7 +178,7 @@ public class WebShareDialog : InformationDialog
         builder.OpenComponent<MudStack>(0);
         builder.AddComponentParameter(1, "Row", true);
         builder.AddComponentParameter(2, "Class", "mb-5 flex-wrap");
-        builder.AddComponentParameter(3, "Justify", (Justify?)Justify.Center);
+        builder.AddComponentParameter(3, "Justify", Justify.Center);
         builder.AddAttribute(4, "ChildContent", (RenderFragment)RenderShareButtons);
         builder.CloseComponent();
 
@@ -187,7 +187,7 @@ public class WebShareDialog : InformationDialog
         // pair them correctly.
         builder.OpenComponent<MudStack>(5);
         builder.AddComponentParameter(6, "Row", true);
-        builder.AddComponentParameter(7, "AlignItems", (AlignItems?)AlignItems.Center);
+        builder.AddComponentParameter(7, "AlignItems", AlignItems.Center);
         builder.AddAttribute(8, "ChildContent", (RenderFragment)RenderLink);
         builder.CloseComponent();
     }
