@@ -102,14 +102,11 @@ namespace Jalnovik.IxlaLix.Display
             {
                 // Options is copied with a record 'with' expression, so only FullScreen changes
                 // and the other settings from initialization are kept.
-                DialogOptions options = MudDialog.Options with { FullScreen = true };
-                await MudDialog.SetOptionsAsync(options);
-                return;
+                await MudDialog.SetOptionsAsync(MudDialog.Options with { FullScreen = true });
             }
             else
             {
-                DialogOptions options = MudDialog.Options with { FullScreen = false };
-                await MudDialog.SetOptionsAsync(options);
+                await MudDialog.SetOptionsAsync(MudDialog.Options with { FullScreen = false });
             }
         }
 
